@@ -916,8 +916,8 @@ public class Lanrorex_Input : MonoBehaviour
 			
 			//---------------check if car 90° = lost == GameOver-------------
 			
-			if(((300.0f < transform.rotation.eulerAngles.z && transform.rotation.eulerAngles.z < 360.0f)||( 0.0f < transform.rotation.eulerAngles.z && transform.rotation.eulerAngles.z  < 60.0f))
-				&& ((300.0f < transform.rotation.eulerAngles.x && transform.rotation.eulerAngles.x < 360.0f)||( 0.0f < transform.rotation.eulerAngles.x && transform.rotation.eulerAngles.x < 60.0f)))
+			if(((300.0f < transform.rotation.eulerAngles.z && transform.rotation.eulerAngles.z < 360.0f)||( 0.0f <= transform.rotation.eulerAngles.z && transform.rotation.eulerAngles.z  < 60.0f))
+				&& ((300.0f < transform.rotation.eulerAngles.x && transform.rotation.eulerAngles.x < 360.0f)||( 0.0f <= transform.rotation.eulerAngles.x && transform.rotation.eulerAngles.x < 60.0f)))
 			{	
 				fGameWillBeEndTimer = 0.0f;
 			}
