@@ -37,9 +37,9 @@ public static class Host
         {
             Command(words);
         }
-        catch (Exception error) when (error is IndexOutOfRangeException || error is FormatException)
+        catch (Exception error)
         {
-            Console.WriteLine("Cannot read: " + line);
+            Console.WriteLine("Cannot do \"" + line + "\": " + error.Message);
         }
     }
 
@@ -70,18 +70,21 @@ public static class Host
             case "hold":
             case "release":
             case "drag":
+                GameObject touched = Named(words[1]);
+                if (touched != null) Finger(words, touched);
+                return;
             case "enter":
             case "hit":
-                GameObject target = Named(words[1]);
-                if (target != null) Act(words, target);
+                GameObject struck = Named(words[1]);
+                if (struck != null) Report(words[0], struck);
                 return;
         }
         Console.WriteLine("Unknown command: " + words[0]);
     }
 
-    static void Act(string[] words, GameObject target)
+    static void Finger(string[] words, GameObject target)
     {
-        Vector2 point = words[0] == "enter" || words[0] == "hit" ? new Vector2(0, 0) : ScreenPoint(target);
+        Vector2 point = ScreenPoint(target);
         switch (words[0])
         {
             case "tap":
@@ -103,18 +106,23 @@ public static class Host
                 for (int i = 1; i <= moves; i++) Touch(fingers, TouchPhase.Moved, new Vector2(point.x + distance * i / moves, point.y), distance / moves);
                 Touch(fingers, TouchPhase.Ended, new Vector2(point.x + distance, point.y), 0);
                 break;
-            case "enter":
-                Engine.Send(target, "OnTriggerEnter", Named("Car").GetComponent<Collider>());
-                Engine.Step();
-                break;
-            case "hit":
-                Collision collision = new Collision { point = target.transform.position + target.transform.forward, relativeVelocity = target.transform.forward * -5 };
-                Engine.Send(target, "OnCollisionEnter", collision);
-                Engine.Step();
-                Engine.Send(target, "OnCollisionExit", collision);
-                Engine.Step();
-                break;
         }
+    }
+
+    // The car enters the trigger, or the object is struck at its front and parts again; a frame each.
+    static void Report(string kind, GameObject target)
+    {
+        if (kind == "enter")
+        {
+            Engine.Send(target, "OnTriggerEnter", Named("Car").GetComponent<Collider>());
+            Engine.Step();
+            return;
+        }
+        Collision collision = new Collision { point = target.transform.position + target.transform.forward, relativeVelocity = target.transform.forward * -5 };
+        Engine.Send(target, "OnCollisionEnter", collision);
+        Engine.Step();
+        Engine.Send(target, "OnCollisionExit", collision);
+        Engine.Step();
     }
 
     // One frame with this finger in this phase.
