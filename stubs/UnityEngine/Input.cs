@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
@@ -33,7 +33,7 @@ namespace UnityEngine
 
         internal static void EndFrame()
         {
-            touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
+            touches.RemoveAll(t => t.phase == TouchPhase.Ended);
             for (int i = 0; i < touches.Count; i++)
             {
                 Touch touch = touches[i];
@@ -46,8 +46,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; set; } = 1920;
-        public static int height { get; set; } = 1080;
+        public static int width => 1920;
+        public static int height => 1080;
         public static int sleepTimeout { get; set; }
     }
 

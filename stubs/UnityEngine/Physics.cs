@@ -15,7 +15,6 @@ namespace UnityEngine
 
     public class Collision
     {
-        public Collider collider;
         public Vector3 point;
         public Vector3 relativeVelocity;
     }
