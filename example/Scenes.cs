@@ -146,12 +146,11 @@ public static class Scenes
         return item;
     }
 
+    // A part of the car, placed in the car's own space: setting the parent keeps the local values.
     static GameObject Part(GameObject parent, string name, float x, float z, float size)
     {
-        GameObject part = new GameObject(name);
+        GameObject part = Item(name, x, 0.5f, size, size, z);
         part.transform.parent = parent.transform;
-        part.transform.localPosition = new Vector3(x, 0.5f, z);
-        part.transform.localScale = new Vector3(size, size, 1);
         return part;
     }
 

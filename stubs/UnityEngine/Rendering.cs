@@ -89,16 +89,17 @@ namespace UnityEngine
 
         public static Camera main => Engine.MainCamera();
 
+        // World units a pixel covers.
+        float unit => 2 * orthographicSize / Screen.height;
+
         public Ray ScreenPointToRay(Vector3 screenPoint)
         {
-            float unit = 2 * orthographicSize / Screen.height;
             Vector3 offset = new Vector3((screenPoint.x - Screen.width / 2f) * unit, (screenPoint.y - Screen.height / 2f) * unit, 0);
             return new Ray(transform.position + transform.rotation * offset, transform.forward);
         }
 
         public Vector3 WorldToScreenPoint(Vector3 point)
         {
-            float unit = 2 * orthographicSize / Screen.height;
             Vector3 local = Quaternion.Inverse(transform.rotation) * (point - transform.position);
             return new Vector3(local.x / unit + Screen.width / 2f, local.y / unit + Screen.height / 2f, local.z);
         }
