@@ -28,10 +28,9 @@ public class Lanrorex_Input : MonoBehaviour
 		private GameObject iButton_Settings;
 		
 		/// <summary>
-		/// Static, so the overlay state is shared by all instances and is not reset by Awake or
-		/// Start.
+		/// Whether the settings overlay is open; each level's instance starts with it closed.
 		/// </summary>
-		public static bool bSettings;
+		public bool bSettings;
 		
 		private GameObject iButton_ChangeQuality;
 		private GameObject iButton_ChangeControls;

@@ -211,6 +211,13 @@ public class JobTests
         Assert.True(Play.Shown("xForwardG"));
         Play.Run("tap xSettings");
         Assert.False(Play.Shown("xChangeQuality") || Play.Shown("xSettingsText"));
+        // Left with the overlay open, the next level still opens it with one tap.
+        Play.Run("tap xSettings", "hold xExitSign", "release xExitSign");
+        Play.Level(1);
+        Play.Run("tap xSettings");
+        Assert.True(Play.Shown("xChangeQuality") && Play.Shown("xSettingsText"));
+        Play.Run("tap xSettings");
+        Assert.False(Play.Shown("xChangeQuality"));
     }
 
     [Fact]
