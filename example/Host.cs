@@ -69,6 +69,7 @@ public static class Host
             case "tap":
             case "hold":
             case "release":
+            case "cancel":
             case "drag":
                 GameObject touched = Named(words[1]);
                 if (touched != null) Finger(words, touched);
@@ -96,7 +97,8 @@ public static class Host
                 Touch(fingers, TouchPhase.Began, point, 0);
                 break;
             case "release":
-                if (held.Remove(words[1], out int finger)) Touch(finger, TouchPhase.Ended, point, 0);
+            case "cancel":
+                if (held.Remove(words[1], out int finger)) Touch(finger, words[0] == "release" ? TouchPhase.Ended : TouchPhase.Canceled, point, 0);
                 else Console.WriteLine(words[1] + " is not held");
                 break;
             case "drag":

@@ -472,7 +472,7 @@ public class Lanrorex_MainGUITouchAndMoveStart : MonoBehaviour {
 			
 			//Touch end
 			
-			if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+			if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 				
 				GameObject iGameObject;
 				
@@ -482,8 +482,9 @@ public class Lanrorex_MainGUITouchAndMoveStart : MonoBehaviour {
 				// The padlock shrink animation restarts from the big size at every release.
 				fLerp = 0.0F;			
 
-				// A released drag only resets the flag; no button under the finger is activated.
-				if(bMoved) {
+				// A released drag or a cancelled touch only resets the flag; no button under the finger
+				// is activated.
+				if(bMoved || Input.GetTouch(i).phase == TouchPhase.Canceled) {
 					
 					bMoved = false;
 					
@@ -726,6 +727,7 @@ public class Lanrorex_MainGUITouchAndMoveStart : MonoBehaviour {
 			}
 
 			iMoreButton_shadow.gameObject.renderer.enabled = false;
+			iExitButton_shadow.gameObject.renderer.enabled = false;
 			
 			//Touch/move buttons left
 			if(fScrollX > 0.0F) {
@@ -771,6 +773,8 @@ public class Lanrorex_MainGUITouchAndMoveStart : MonoBehaviour {
 			fSpeedX *= 0.9F;
 			
 			fScrollX += scrollPositionX;
+			
+			Lanrorex_GlobalScript.fScrollX = fScrollX;
 			
 			foreach(GameObject gameObj in iMoveableGameObjets) {
 				vPos = new Vector3(gameObj.transform.localPosition.x + scrollPositionX, 

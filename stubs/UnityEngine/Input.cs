@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended }
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
@@ -24,7 +24,7 @@ namespace UnityEngine
 
         public static Touch GetTouch(int index) => touches[index];
 
-        // The host's finger: it holds for the next frame, then stays down (Stationary) until it ends.
+        // The host's finger: it holds for the next frame, then stays down (Stationary) until it ends or is cancelled.
         public static void SetTouch(int fingerId, TouchPhase phase, Vector2 position, Vector2 deltaPosition)
         {
             touches.RemoveAll(t => t.fingerId == fingerId);
@@ -33,7 +33,7 @@ namespace UnityEngine
 
         internal static void EndFrame()
         {
-            touches.RemoveAll(t => t.phase == TouchPhase.Ended);
+            touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
             for (int i = 0; i < touches.Count; i++)
             {
                 Touch touch = touches[i];
