@@ -15,17 +15,17 @@ public class Lanrorex_DistanceWithAlpha : MonoBehaviour {
 
 		fDist = Vector3.Distance(Lanrorex_Input.GetCameraPos(),transform.position);
 
-		if(fDist > 96){
+		if(fDist > Lanrorex_GlobalScript.VISIBLE_MAX_DISTANCE){
 			renderer.enabled = false;
 		}else{
 
-			if(fDist < 96 && fDist > 60){
+			if(fDist < Lanrorex_GlobalScript.VISIBLE_MAX_DISTANCE && fDist > Lanrorex_GlobalScript.VISIBLE_MIN_DISTANCE){
 				// Linear fade over 60 to 96 units: alpha 1 at 60, 0.5 at 78, 0 at 96.
-				xColor.a = 1-((fDist-60)/(36));
+				xColor.a = 1-((fDist-Lanrorex_GlobalScript.VISIBLE_MIN_DISTANCE)/Lanrorex_GlobalScript.VISIBLE_DIF_DISTANCE);
 				renderer.material.color = xColor;
 				renderer.enabled = true;
 			}else{
-				if(fDist < 96){
+				if(fDist < Lanrorex_GlobalScript.VISIBLE_MAX_DISTANCE){
 					xColor.a = 1;
 					renderer.material.color = xColor;
 					renderer.enabled = true;

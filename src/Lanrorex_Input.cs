@@ -295,7 +295,7 @@ public class Lanrorex_Input : MonoBehaviour
 		void Update()
 		{
 			//Steer with Gyroscope
-			if(Lanrorex_GlobalScript.iInputMode == 2)
+			if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_GYROSCOPE)
 			{
 				
 				if(!Lanrorex_GlobalScript.bGameOver)
@@ -374,7 +374,7 @@ public class Lanrorex_Input : MonoBehaviour
 					{
 					
 					//Buttons Input
-					if(Lanrorex_GlobalScript.iInputMode == 1)
+					if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_BUTTONS)
 					{
 					
 						if(iButton_Forward.guiTexture.HitTest(Input.GetTouch(i).position))
@@ -421,7 +421,7 @@ public class Lanrorex_Input : MonoBehaviour
 					
 					}
 					
-					if(Lanrorex_GlobalScript.iInputMode == 2)
+					if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_GYROSCOPE)
 					{
 						if(iButton_ForwardG.guiTexture.HitTest(Input.GetTouch(i).position))
 						{
@@ -536,7 +536,7 @@ public class Lanrorex_Input : MonoBehaviour
 					{
 					
 					//Buttons Input
-					if(Lanrorex_GlobalScript.iInputMode == 1)
+					if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_BUTTONS)
 					{
 					
 						if(iButton_Forward.guiTexture.HitTest(Input.GetTouch(i).position))
@@ -576,7 +576,7 @@ public class Lanrorex_Input : MonoBehaviour
 					
 					}
 					
-					if(Lanrorex_GlobalScript.iInputMode == 2)
+					if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_GYROSCOPE)
 					{
 						if(iButton_ForwardG.guiTexture.HitTest(Input.GetTouch(i).position))
 						{
@@ -616,7 +616,7 @@ public class Lanrorex_Input : MonoBehaviour
 					{
 					
 					//Buttons
-					if(Lanrorex_GlobalScript.iInputMode == 1)
+					if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_BUTTONS)
 					{
 					
 						if(iButton_Forward.guiTexture.HitTest(Input.GetTouch(i).position))
@@ -656,7 +656,7 @@ public class Lanrorex_Input : MonoBehaviour
 					
 					}
 					
-					if(Lanrorex_GlobalScript.iInputMode == 2)
+					if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_GYROSCOPE)
 					{
 						if(iButton_ForwardG.guiTexture.HitTest(Input.GetTouch(i).position))
 						{
@@ -856,7 +856,7 @@ public class Lanrorex_Input : MonoBehaviour
 			}
 			
 			//------------------ horizontal ==> left,right --------------
-			if(Lanrorex_GlobalScript.iInputMode == 1)
+			if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_BUTTONS)
 			{
 				// In button mode steering ramps at 2 units per second, so full lock takes half a
 				// second. On release it decays by 10% per frame.
@@ -964,40 +964,40 @@ public class Lanrorex_Input : MonoBehaviour
 				iShadowsText.guiText.enabled = true;
 				// Maps quality level 1 to the OFF label, 2 to LQ, 3 to MQ and 4 to HQ. Any other
 				// level shows none of them.
-				if(Lanrorex_GlobalScript.iQualityMode == 1)
+				if(Lanrorex_GlobalScript.iQualityMode == Lanrorex_GlobalScript.QUALITY_MODE_1)
 				{
 					iLQText.guiText.enabled = false;
 					iMQText.guiText.enabled = false;
 					iHQText.guiText.enabled = false;
 					iOFFText.guiText.enabled = true;
 				}
-				if(Lanrorex_GlobalScript.iQualityMode == 2)
+				if(Lanrorex_GlobalScript.iQualityMode == Lanrorex_GlobalScript.QUALITY_MODE_2)
 				{
 					iLQText.guiText.enabled = true;
 					iMQText.guiText.enabled = false;
 					iHQText.guiText.enabled = false;
 					iOFFText.guiText.enabled = false;
 				}
-				if(Lanrorex_GlobalScript.iQualityMode == 3)
+				if(Lanrorex_GlobalScript.iQualityMode == Lanrorex_GlobalScript.QUALITY_MODE_3)
 				{
 					iLQText.guiText.enabled = false;
 					iMQText.guiText.enabled = true;
 					iHQText.guiText.enabled = false;
 					iOFFText.guiText.enabled = false;
 				}
-				if(Lanrorex_GlobalScript.iQualityMode == 4)
+				if(Lanrorex_GlobalScript.iQualityMode == Lanrorex_GlobalScript.QUALITY_MODE_4)
 				{
 					iLQText.guiText.enabled = false;
 					iMQText.guiText.enabled = false;
 					iHQText.guiText.enabled = true;
 					iOFFText.guiText.enabled = false;
 				}
-				if(Lanrorex_GlobalScript.iInputMode == 1)
+				if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_BUTTONS)
 				{
 					iGyroscopeText.guiText.enabled = false;
 					iButtonsText.guiText.enabled = true;
 				}
-				if(Lanrorex_GlobalScript.iInputMode == 2)
+				if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_GYROSCOPE)
 				{
 					iGyroscopeText.guiText.enabled = true;
 					iButtonsText.guiText.enabled = false;
@@ -1029,32 +1029,32 @@ public class Lanrorex_Input : MonoBehaviour
 		/// </summary>
 		private void ChangeQualityMode()
 		{
-			if(Lanrorex_GlobalScript.iQualityMode == 1)
+			if(Lanrorex_GlobalScript.iQualityMode == Lanrorex_GlobalScript.QUALITY_MODE_1)
 			{
-				Lanrorex_GlobalScript.iQualityMode = 2;
+				Lanrorex_GlobalScript.iQualityMode = Lanrorex_GlobalScript.QUALITY_MODE_2;
 				QualitySettings.SetQualityLevel(Lanrorex_GlobalScript.iQualityMode);
 				SetSettings();
 				PlayerPrefs.SetInt("iQualityMode",Lanrorex_GlobalScript.iQualityMode);
 				PlayerPrefs.Save();
 			}
-			else if(Lanrorex_GlobalScript.iQualityMode == 2)
+			else if(Lanrorex_GlobalScript.iQualityMode == Lanrorex_GlobalScript.QUALITY_MODE_2)
 			{
-				Lanrorex_GlobalScript.iQualityMode = 3;
+				Lanrorex_GlobalScript.iQualityMode = Lanrorex_GlobalScript.QUALITY_MODE_3;
 				QualitySettings.SetQualityLevel(Lanrorex_GlobalScript.iQualityMode);
 				SetSettings();	
 				PlayerPrefs.SetInt("iQualityMode",Lanrorex_GlobalScript.iQualityMode);
 				PlayerPrefs.Save();
 			}
-			else if(Lanrorex_GlobalScript.iQualityMode == 3)
+			else if(Lanrorex_GlobalScript.iQualityMode == Lanrorex_GlobalScript.QUALITY_MODE_3)
 			{
 				if(Lanrorex_GlobalScript.bFirstChange)
 				{
-					Lanrorex_GlobalScript.iQualityMode = 1;
+					Lanrorex_GlobalScript.iQualityMode = Lanrorex_GlobalScript.QUALITY_MODE_1;
 					Lanrorex_GlobalScript.bFirstChange = false;
 				}
 				else
 				{
-					Lanrorex_GlobalScript.iQualityMode = 4;
+					Lanrorex_GlobalScript.iQualityMode = Lanrorex_GlobalScript.QUALITY_MODE_4;
 				}
 				
 				QualitySettings.SetQualityLevel(Lanrorex_GlobalScript.iQualityMode);
@@ -1062,9 +1062,9 @@ public class Lanrorex_Input : MonoBehaviour
 				PlayerPrefs.SetInt("iQualityMode",Lanrorex_GlobalScript.iQualityMode);
 				PlayerPrefs.Save();		
 			}
-			else if(Lanrorex_GlobalScript.iQualityMode == 4)
+			else if(Lanrorex_GlobalScript.iQualityMode == Lanrorex_GlobalScript.QUALITY_MODE_4)
 			{
-				Lanrorex_GlobalScript.iQualityMode = 1;
+				Lanrorex_GlobalScript.iQualityMode = Lanrorex_GlobalScript.QUALITY_MODE_1;
 				QualitySettings.SetQualityLevel(Lanrorex_GlobalScript.iQualityMode);
 				SetSettings();
 				PlayerPrefs.SetInt("iQualityMode",Lanrorex_GlobalScript.iQualityMode);
@@ -1079,17 +1079,17 @@ public class Lanrorex_Input : MonoBehaviour
 		/// </summary>
 		private void ChangeInputMode()
 		{
-			if(Lanrorex_GlobalScript.iInputMode == 1)
+			if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_BUTTONS)
 			{
-				Lanrorex_GlobalScript.iInputMode = 2;
+				Lanrorex_GlobalScript.iInputMode = Lanrorex_GlobalScript.INPUT_MODE_GYROSCOPE;
 				SetInputMode();
 				SetSettings();
 				PlayerPrefs.SetInt("iInputMode",Lanrorex_GlobalScript.iInputMode);
 				PlayerPrefs.Save();
 			}
-			else if(Lanrorex_GlobalScript.iInputMode == 2)
+			else if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_GYROSCOPE)
 			{
-				Lanrorex_GlobalScript.iInputMode = 1;
+				Lanrorex_GlobalScript.iInputMode = Lanrorex_GlobalScript.INPUT_MODE_BUTTONS;
 				SetInputMode();
 				SetSettings();	
 				PlayerPrefs.SetInt("iInputMode",Lanrorex_GlobalScript.iInputMode);
@@ -1103,7 +1103,7 @@ public class Lanrorex_Input : MonoBehaviour
 		/// </summary>
 		private void SetInputMode()
 		{
-			if(Lanrorex_GlobalScript.iInputMode == 1)
+			if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_BUTTONS)
 			{
 				iButton_Forward.guiTexture.enabled = true;
 				iButton_Back.guiTexture.enabled = true;
@@ -1118,7 +1118,7 @@ public class Lanrorex_Input : MonoBehaviour
 				iButton_GyroResetG.guiTexture.enabled = false;
 			}	
 			
-			if(Lanrorex_GlobalScript.iInputMode == 2)
+			if(Lanrorex_GlobalScript.iInputMode == Lanrorex_GlobalScript.INPUT_MODE_GYROSCOPE)
 			{
 				iButton_Forward.guiTexture.enabled = false;
 				iButton_Back.guiTexture.enabled = false;

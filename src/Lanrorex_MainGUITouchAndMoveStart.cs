@@ -136,8 +136,8 @@ public class Lanrorex_MainGUITouchAndMoveStart : MonoBehaviour {
 	
 	void Start () {
 	
-		// A sleep timeout of -1 keeps the screen from dimming while the menu is open.
-		Screen.sleepTimeout = -1;
+		// NeverSleep keeps the screen from dimming while the menu is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		startTime = (int) Time.time;
 		
