@@ -36,12 +36,9 @@ public class Lanrorex_CheckpointEffect : MonoBehaviour {
 	
 	void Update(){
 		if ( bUp ){
-			float Temps ;
-			Vector3 xV3 = transform.position;
 			// Moves 0.3 units per frame, so the speed depends on frame rate: the 10-unit climb
 			// takes 34 frames, about 0.57 s at 60 fps.
-			Temps =  xV3.y + 0.3f;
-			transform.position = new Vector3(transform.position.x, Temps, transform.position.z);
+			transform.position = new Vector3(transform.position.x, transform.position.y + 0.3f, transform.position.z);
 			if(transform.position.y-fYPos > 10){
 				Destroy(this.gameObject);
 			}

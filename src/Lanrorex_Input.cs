@@ -113,7 +113,7 @@ public class Lanrorex_Input : MonoBehaviour
 			
 			
 			//resize all gui textures for other devices
-			screenRatio = 1.665665f/((float)Screen.width/(float)Screen.height);
+			screenRatio = 1.665665f/((float)Screen.width/Screen.height);
 			
 			//Input Objects
 			iButton_Forward = GameObject.Find("xForward");

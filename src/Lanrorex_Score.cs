@@ -34,6 +34,6 @@ public class Lanrorex_Score : MonoBehaviour {
 
 	public static int iData100(int iData){
 		// Linear map, for example 2 gives 2*3+14 = 20.
-		return (int)(iData*3 + 14);
+		return iData*3 + 14;
 	}
 }
