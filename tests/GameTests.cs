@@ -3,11 +3,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of the game, in the order of the jobs list.
-public class JobTests
+// One test for each part of the game, the menu first, then a level.
+public class GameTests
 {
     [Fact]
-    public void Job01_MenuStart()
+    public void MenuStart()
     {
         Play.Start();
         PlayerPrefs.SetInt("iInputMode", 1);
@@ -25,7 +25,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_LevelStripScrollsCoastsAndKeepsItsOffset()
+    public void LevelStripScrollsCoastsAndKeepsItsOffset()
     {
         Play.Start();
         Play.Run("wait 3");
@@ -45,7 +45,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_UnlockingHidesTheNextPadlock()
+    public void UnlockingHidesTheNextPadlock()
     {
         Play.Start();
         PlayerPrefs.SetInt("iLevel1", 1);
@@ -55,7 +55,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_OpenALevel()
+    public void OpenALevel()
     {
         Play.Start();
         Play.Run("wait 3");
@@ -74,7 +74,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_MoreGamesAndExit()
+    public void MoreGamesAndExit()
     {
         Play.Start();
         Assert.Contains("Opening market://", Play.Run("wait 1", "tap MoreButton"));
@@ -84,7 +84,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_TotalTimes()
+    public void TotalTimes()
     {
         Play.Start();
         PlayerPrefs.SetFloat("fTimeLevel_1", 42.5f);
@@ -95,7 +95,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_MenuInterstitial()
+    public void MenuInterstitial()
     {
         Play.Start();
         Assert.DoesNotContain("interstitial displayed", Play.Run("wait 3.9"));
@@ -106,7 +106,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_LevelStart()
+    public void LevelStart()
     {
         Play.Start();
         PlayerPrefs.SetInt("iInputMode", 1);
@@ -120,7 +120,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_DriveWithButtons()
+    public void DriveWithButtons()
     {
         Play.Start();
         PlayerPrefs.SetInt("iInputMode", 1);
@@ -143,7 +143,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_Repair()
+    public void Repair()
     {
         Play.Start();
         PlayerPrefs.SetInt("iInputMode", 1);
@@ -156,7 +156,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_DriveByTilt()
+    public void DriveByTilt()
     {
         Play.Start();
         Play.Level(1);
@@ -173,7 +173,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_CamerasStepAndTheSceneFollows()
+    public void CamerasStepAndTheSceneFollows()
     {
         Play.Start();
         Play.Level(1);
@@ -193,7 +193,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_Settings()
+    public void Settings()
     {
         Play.Start();
         Play.Level(1);
@@ -221,7 +221,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_Checkpoint()
+    public void Checkpoint()
     {
         Play.Start();
         Play.Level(1);
@@ -235,7 +235,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_Completion()
+    public void Completion()
     {
         Play.Start();
         Play.Level(1);
@@ -253,7 +253,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_TippingOver()
+    public void TippingOver()
     {
         Play.Start();
         Play.Level(1);
@@ -266,7 +266,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_ExitSign()
+    public void ExitSign()
     {
         Play.Start();
         Play.Level(1);
@@ -280,7 +280,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_LightsFaceTheCameraAndScaleWithTheAngle()
+    public void LightsFaceTheCameraAndScaleWithTheAngle()
     {
         Play.Start();
         Play.Level(1);
@@ -294,7 +294,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19_Distance()
+    public void Distance()
     {
         Play.Start();
         Play.Level(1);
@@ -311,7 +311,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job20_CameraCollision()
+    public void CameraCollision()
     {
         Play.Start();
         Play.Level(1);
@@ -326,7 +326,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job21_SparksAtTheImpact()
+    public void SparksAtTheImpact()
     {
         Play.Start();
         Play.Level(1);
@@ -335,7 +335,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job22_Scrap()
+    public void Scrap()
     {
         Play.Start();
         Play.Level(1);
@@ -349,7 +349,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job23_ClickSound()
+    public void ClickSound()
     {
         Play.Start();
         Play.Run("wait 0.02");
@@ -358,7 +358,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job24_ImageEffects()
+    public void ImageEffects()
     {
         Play.Start();
         Play.Level(1);

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on, related cases together.
+// The rules that the game rests on, related cases together.
 public class RuleTests
 {
     // Level 1 finished after about this many seconds, the time at this share of its max rank time.
